@@ -36,6 +36,7 @@ public class Gallina : MonoBehaviour
         transform.Rotate(Vector3.forward * -40f * Time.deltaTime);
         xPos = xPos + (xSpeed * Time.deltaTime);
         yPos = yPos + (ySpeed * Time.deltaTime);
+        LimitsControl();
         transform.position = new Vector3(xPos, yPos, 0);
     }
 

@@ -88,6 +88,10 @@ public class Oleadas : MonoBehaviour
                     {
                         e.GetComponent<AsteroidP>().manager = this;
                     }
+                    else if (e.GetComponent<Boss>() != null)
+                    {
+                        e.GetComponent<Boss>().manager = this;
+                    }
 
                     rateEnemy = 0;
                     currentEnemy++;
