@@ -101,7 +101,14 @@ namespace UnityEngine
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
 
-        public Vector3 up => new Vector3(-System.MathF.Sin(rotation.angle * System.MathF.PI / 180), System.MathF.Cos(rotation.angle * System.MathF.PI / 180), 0);
+        public Vector3 up
+        {
+            get
+            {
+                var radians = rotation.angle * System.MathF.PI / 180;
+                return new Vector3(-System.MathF.Sin(radians), System.MathF.Cos(radians), 0);
+            }
+        }
 
         public void Rotate(Vector3 eulers) => rotation = Quaternion.Euler(0, 0, rotation.angle + eulers.z);
 
