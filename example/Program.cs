@@ -42,14 +42,21 @@ public static class Program
     static void Build()
     {
         Ship();
-        var screen = new GameObject("GameOverScreen").AddComponent<GameOverScreen>();
-        screen.gameObject.SetActive(false);
-        new GameObject("GameManager").AddComponent<GameManager>().GameOverScreen = screen;
+        GameManager();
         new GameObject("Oleadas").AddComponent<Oleadas>().waves = new List<WaveProperties>
         {
             Wave(Rock<AsteroidG>("AsteroidG", 1.5f), Rock<AsteroidM>("AsteroidM", 1), Rock<AsteroidP>("AsteroidP", 0.7f)),
             Wave(Boss())
         };
+    }
+
+    /// <summary>A GameManager and its hidden GameOverScreen.</summary>
+    public static GameOverScreen GameManager()
+    {
+        var screen = new GameObject("GameOverScreen").AddComponent<GameOverScreen>();
+        screen.gameObject.SetActive(false);
+        new GameObject("GameManager").AddComponent<GameManager>().GameOverScreen = screen;
+        return screen;
     }
 
     public static Player1 Ship()

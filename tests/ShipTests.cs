@@ -66,9 +66,7 @@ public class ShipTests : Level
     {
         var ship = Program.Ship();
         ship.explosion = Counted("Explosion");
-        var screen = new GameObject("GameOverScreen").AddComponent<GameOverScreen>();
-        screen.gameObject.SetActive(false);
-        new GameObject("GameManager").AddComponent<GameManager>().GameOverScreen = screen;
+        var screen = Program.GameManager();
         Host.Run();
         ship.Lose();
         Assert.Equal(80, ship.healthBar.slider.value);

@@ -25,7 +25,7 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfType<T>() where T : Component
         {
-            return Host.scene.Where(o => o.activeSelf && o.alive).SelectMany(o => o.components.OfType<T>()).ToArray();
+            return Host.scene.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToArray();
         }
     }
 
