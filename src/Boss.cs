@@ -37,6 +37,8 @@ public class Boss : MonoBehaviour
 
     public HealtBbar healthBar;
 
+    IEnumerator rain;
+
     void Start()
     {
         currentHealth = maxHealth;
@@ -78,8 +80,7 @@ public class Boss : MonoBehaviour
             Instantiate(dead);
             SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
         }
-
-        if (currentHealth <= 0)
+        else if (currentHealth <= 0)
         {
             SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
         }
@@ -110,12 +111,12 @@ public class Boss : MonoBehaviour
 
     void RainBullets()
     {
-        StartCoroutine(ScriptBulletBoss(BossBullet));
+        StartCoroutine(rain = ScriptBulletBoss(BossBullet));
     }
 
     void RainBulletsStop()
     {
-        StopCoroutine(ScriptBulletBoss(BossBullet));
+        StopCoroutine(rain);
     }
 
     void RainBullets2()

@@ -160,6 +160,9 @@ public class EnemyTests : Level
         Host.Run(10);
         Assert.Equal(1, Count("Anger"));
         Assert.Equal(5, Count("BossBullet2"));
+        var slow = Count("BossBullet");
+        Host.Run(70);
+        Assert.Equal(slow + 2, Count("BossBullet"));
         Hit(boss, 7);
         Host.Run(10);
         Assert.Equal(3, Count("Anger"));
